@@ -32,8 +32,10 @@ namespace RENVELIN.RD.Cool.SystemInfoLib
         /// </summary>
         public static float GetAvailableMemory()
         {
-            System.Diagnostics.PerformanceCounter UsedM = new System.Diagnostics.PerformanceCounter("Memory", "Available MBytes");
-            return UsedM.NextValue();
+            using (System.Diagnostics.PerformanceCounter UsedM = new System.Diagnostics.PerformanceCounter("Memory", "Available MBytes"))
+            {
+                return UsedM.NextValue();
+            }
         }
         public static double GetProcessoTime()
         {
@@ -53,12 +55,10 @@ namespace RENVELIN.RD.Cool.SystemInfoLib
             String strTmp = null;
 
             // Instantiate an object searcher
-            ManagementObjectSearcher oMOS =
-               new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystem");
-
+            using (ManagementObjectSearcher oMOS =
+               new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystem"))
             // collect the management objects generated via the query
-            ManagementObjectCollection oReturnCollection = oMOS.Get();
-
+            using (ManagementObjectCollection oReturnCollection = oMOS.Get())
             // loop through the computer system objects found
             foreach (ManagementObject oReturn in oReturnCollection)
             {

@@ -66,7 +66,7 @@ namespace System.Management
         public object Value { get; internal set; }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : ComponentModel.Component
     {
         private readonly string ClassName;
 
@@ -81,7 +81,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : ComponentModel.Component, IEnumerable
     {
         internal List<ManagementObject> Objects;
 
