@@ -32,9 +32,9 @@ namespace RENVELIN.RD.Cool.SystemInfoLib
         /// </summary>
         public static float GetAvailableMemory()
         {
-            using (System.Diagnostics.PerformanceCounter UsedM = new System.Diagnostics.PerformanceCounter("Memory", "Available MBytes"))
+            using (System.Diagnostics.PerformanceCounter AvailableMBytes = new System.Diagnostics.PerformanceCounter("Memory", "Available MBytes"))
             {
-                return UsedM.NextValue();
+                return AvailableMBytes.NextValue();
             }
         }
         public static double GetProcessoTime()
