@@ -12,8 +12,8 @@ namespace RENVELIN.RD.Cool.SystemInfoLib.Example
             Console.WriteLine("Available memory (MB): " + SystemInfo.GetAvailableMemory());
             Console.WriteLine("Processor time (%): " + SystemInfo.GetProcessoTime());
             WRISP2OMMediator Mediator = new WRISP2OMMediator();
-            Console.WriteLine("Ticket: " + Mediator.GetTicketNo(args.Length > 0 ? args[0] : "S01", args.Length > 1 ? args[1] : "user"));
-            Console.WriteLine("EGSP invoke: " + Mediator.SaveEGSPInvoke(args.Length > 2 ? args[2] : "SID01"));
+            Console.WriteLine("Ticket: " + Mediator.GetTicketNo(args[0], args[1]));
+            Console.WriteLine("EGSP invoke: " + Mediator.SaveEGSPInvoke(args[2]));
         }
     }
 }

@@ -63,12 +63,14 @@ namespace RENVELIN.RD.Cool.SystemInfoLib.Tests
         public async Task GetTicketNoGivesANewTicketEachCall()
         {
             Assert.Equal(new[] { "1", "2" }, new[] { Mediator.GetTicketNo("S01", "user"), (await GetTicketNoCompleted()).Result });
+            Assert.Equal("S01user", Service.Tickets[0].Value);
         }
 
         [Fact]
         public void SaveEGSPInvokeReturnsTheRecordNumber()
         {
             Assert.Equal("1", Mediator.EndSaveEGSPInvoke(Mediator.BeginSaveEGSPInvoke("SID01", null, null)));
+            Assert.Equal("SID01", Service.Invokes[0].Value);
         }
 
         [Fact]

@@ -12,9 +12,9 @@ namespace RENVELIN.RD.Cool.SystemInfoLib.Stubs
     {
         private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
         private readonly HttpListener Listener = new HttpListener();
-        // each call with its parameters; a ticket's or a record's number is its place here
-        private readonly List<XElement> Tickets = new List<XElement>();
-        private readonly List<XElement> Invokes = new List<XElement>();
+        // a ticket's or a record's number is its place here
+        public readonly List<XElement> Tickets = new List<XElement>();
+        public readonly List<XElement> Invokes = new List<XElement>();
 
         public WRISP2OMMediatorService(string prefix)
         {
